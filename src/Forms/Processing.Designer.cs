@@ -80,8 +80,8 @@ namespace TelreRo.HomeManager.Forms
             // 
             this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
             this.ClientSize = new System.Drawing.Size(322, 142);
-            this.Controls.Add(this._kryptonPanel1);
             this.Controls.Add(this._labelMessage);
+            this.Controls.Add(this._kryptonPanel1);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             this.MaximizeBox = false;
             this.MinimizeBox = false;

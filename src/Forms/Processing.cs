@@ -3,8 +3,6 @@ namespace TelreRo.HomeManager.Forms
 {
     using System;
     using System.Windows.Forms;
-    using DevExpress.XtraPrinting;
-    using TelreRo.HomeManager.UI.Controls;
     using Krypton.Toolkit;
 
     /// <summary>

@@ -6,17 +6,9 @@ namespace TelreRo.HomeManager.Forms
     using System.Windows.Forms;
     using System.Globalization;
     using BLL;
-	using DAL;
-	using TelreRo.HomeManager.UI.Controls;
 	using MyGeneration.dOOdads;
-	using DevExpress.Data.Filtering;
 	using Krypton.Toolkit;
-	using TelreRo.Data.Common;
-	using TelreRo.Drawing;
-    using TelreRo.Drawing.ZoomPictureBox;
     using TelreRo.HomeManager.Common;
-    using TelreRo.Imaging;
-	using TelreRo.UI.Forms;
 
 	public class RepairItemForm : ThreePanelBaseForm
 	{
