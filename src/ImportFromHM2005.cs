@@ -18,7 +18,7 @@ namespace TelreRo.HomeManager
 		private System.Windows.Forms.Label labelRecordsSkipped;
 		private System.Windows.Forms.Label labelRecordsAdded;
 		private System.Windows.Forms.Label labelFileInfo;
-		private ComponentFactory.Krypton.Toolkit.KryptonButton btnBrowse;
+		private Krypton.Toolkit.KryptonButton btnBrowse;
 		private System.Windows.Forms.TextBox txtFile;
 		private System.Windows.Forms.Label labelFile;
 		private System.Windows.Forms.Label labelMessage;
@@ -78,7 +78,7 @@ namespace TelreRo.HomeManager
             this.labelRecordsSkipped = new System.Windows.Forms.Label();
             this.labelRecordsAdded = new System.Windows.Forms.Label();
             this.labelFileInfo = new System.Windows.Forms.Label();
-            this.btnBrowse = new ComponentFactory.Krypton.Toolkit.KryptonButton();
+            this.btnBrowse = new Krypton.Toolkit.KryptonButton();
             this.txtFile = new System.Windows.Forms.TextBox();
             this.labelFile = new System.Windows.Forms.Label();
             this.labelMessage = new System.Windows.Forms.Label();
@@ -183,6 +183,7 @@ namespace TelreRo.HomeManager
             this.txtFile.Name = "txtFile";
             this.txtFile.Size = new System.Drawing.Size(320, 20);
             this.txtFile.TabIndex = 21;
+            this.txtFile.KeyUp += new System.Windows.Forms.KeyEventHandler(this.txtFile_KeyUp);
             // 
             // labelFile
             // 

@@ -51,7 +51,7 @@ namespace MyGeneration.dOOdads
                 if (column != null)
                 {
                     command.CommandText += " WHERE " + column + " = $value";
-                    command.Parameters.AddWithValue("$value", value);
+                    command.Parameters.AddWithValue("$value", value ?? DBNull.Value);
                 }
                 using (var reader = command.ExecuteReader())
                 {

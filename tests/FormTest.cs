@@ -37,6 +37,34 @@ namespace TelreRo.HomeManager.Tests
             form.ShowDialog();
         }
 
+        /// <summary>
+        /// Clicks the button and closes the message box that the click shows, returning its
+        /// caption (null when none showed).
+        /// </summary>
+        protected static string ClickAndCloseMessage(Form form, Button button)
+        {
+            string caption = null;
+            using (var timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += delegate
+                {
+                    foreach (Form open in Application.OpenForms)
+                    {
+                        if (open != form)
+                        {
+                            timer.Stop();
+                            caption = open.Text;
+                            open.Close();
+                            break;
+                        }
+                    }
+                };
+                timer.Start();
+                button.PerformClick();
+            }
+            return caption;
+        }
+
         protected static T Field<T>(object owner, string name)
         {
             return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
