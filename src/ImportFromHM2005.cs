@@ -241,7 +241,7 @@ namespace TelreRo.HomeManager
 		private void CheckFile(){
 			try
 			{
-                if(File.Exists(txtFile.Text) && txtFile.Text.EndsWith("hdb"))
+                if(File.Exists(txtFile.Text) && txtFile.Text.ToLower().EndsWith("hdb"))
 			    {
 				  HomeInventory2005 homeinventory2005 = new HomeInventory2005(txtFile.Text);
 				  homeinventory2005.LoadAll();
@@ -270,6 +270,9 @@ namespace TelreRo.HomeManager
 			{
 				if(File.Exists(txtFile.Text) && txtFile.Text.ToLower().EndsWith("hdb"))
 				{	
+					recordsadded = 0;
+					recordsskipped = 0;
+					progressBar1.Value = 0;
 					labelMessage.Visible = true;
 					progressBar1.Visible = true;
 					Cursor.Current = Cursors.WaitCursor;

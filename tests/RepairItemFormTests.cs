@@ -111,5 +111,20 @@ namespace TelreRo.HomeManager.Tests
             Assert.Equal(0F, repair.MaterialCost);
             Assert.Equal(0F, repair.LaborCost);
         }
+
+        [Fact]
+        public void ADisposedFormNoLongerValidatesWhenIdle()
+        {
+            var form = new RepairItemForm();
+            var ok = Find<Button>(form, "btnOk");
+            Fill(form, "", "", "1.2.3", "");
+            form.Dispose();
+            ok.Enabled = true;
+            using (var other = new Form())
+            {
+                ShowUntilIdle(other, () => { });
+            }
+            Assert.True(ok.Enabled);
+        }
     }
 }

@@ -108,6 +108,7 @@ namespace TelreRo.HomeManager.Forms
 		{
 			if( disposing )
 			{
+				Application.Idle -= this.Application_Idle;
 				if (components != null) 
 				{
 					components.Dispose();
