@@ -1,4 +1,3 @@
-#nullable disable
 namespace TelreRo.HomeManager.Forms
 {
     using System;

@@ -1,4 +1,3 @@
-#nullable disable
 namespace TelreRo.HomeManager.Forms
 {
     using System;
@@ -6,8 +5,6 @@ namespace TelreRo.HomeManager.Forms
     using System.Windows.Forms;
     using System.Globalization;
     using BLL;
-	using MyGeneration.dOOdads;
-	using Krypton.Toolkit;
     using TelreRo.HomeManager.Common;
 
 	public class RepairItemForm : ThreePanelBaseForm
