@@ -161,7 +161,7 @@ namespace TelreRo.HomeManager.Forms
             this.btnOk.Values.ImageStates.ImageCheckedPressed = null;
             this.btnOk.Values.ImageStates.ImageCheckedTracking = null;
             this.btnOk.Values.Text = "OK";
-            this.btnOk.Click += new System.EventHandler(this.btnOk_Click_1);
+            this.btnOk.Click += new System.EventHandler(this.btnOk_Click);
             // 
             // btnCancel
             // 
@@ -433,7 +433,7 @@ namespace TelreRo.HomeManager.Forms
 		/// </summary>
 		/// <param name="sender">Sender object</param>
 		/// <param name="e">EventArgs data</param>
-		private void btnOk_Click_1(object sender, System.EventArgs e)
+		private void btnOk_Click(object sender, System.EventArgs e)
 		{
             // A repair id of zero or less means the parameterless constructor was used, so a new
             // record is added.
